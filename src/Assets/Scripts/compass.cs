@@ -22,7 +22,7 @@ public class compass : MonoBehaviour
 
 
     int X, Y, Z;
-    float value1, value2;
+    float heading1, heading2;
 
    float min, max, mid;
 
@@ -39,13 +39,13 @@ public class compass : MonoBehaviour
 
 		if(firstState)
         {
-            value1 = Mathf.Round(Input.compass.magneticHeading);
+            heading1 = Mathf.Round(Input.compass.magneticHeading);
             firstState = false;
         }      
 
-        value2 = Mathf.Round(Input.compass.magneticHeading);
+        heading2 = Mathf.Round(Input.compass.magneticHeading);
 
-        if(value2 < value1 - delay || value2 > value1 + delay)
+        if(heading2 < heading1 - delay || heading2 > heading1 + delay)
         {
             firstState = true;
         }
@@ -96,6 +96,6 @@ public class compass : MonoBehaviour
 
 
 
-        CompasObject.transform.rotation = Quaternion.Slerp(CompasObject.transform.rotation, Quaternion.Euler(finalX + 90, value1, finalZ), Time.deltaTime * delayTime); 
+        CompasObject.transform.rotation = Quaternion.Slerp(CompasObject.transform.rotation, Quaternion.Euler(finalX + 90, heading1, finalZ), Time.deltaTime * delayTime); 
 	}
 }
